@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+using GameHelper;
+
+
+
+namespace Gossun.Sprite.Effects
+{
+    /// <summary>
+    /// Gossunした時のヒットエフェクト
+    /// </summary>
+    public partial class Hit : UserControl
+    {
+        double drawPosY;
+        double drawPosX;
+        public Hit(Model.Effect.Effect ef)
+        {
+            InitializeComponent();
+            ef.usercontrol = this;
+            drawPosY = -0.5 * this.Height;
+            drawPosX = -0.5 * this.Width;
+            this.SetValue(Canvas.LeftProperty, ef.position.X + drawPosX);
+            this.SetValue(Canvas.TopProperty, ef.position.Y + drawPosY);
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            Storyboard1.Begin();
+        }
+    }
+}
