@@ -22,7 +22,7 @@ namespace Gossun
             if (IsIsolatedStorageEnabled)
             {
                 using (IsolatedStorageFile isolatedStorage =
-                        IsolatedStorageFile.GetUserStoreForApplication())
+                        IsolatedStorageFile.GetUserStoreForAssembly())
                 {
                     using (var isolatedStream =
                             new IsolatedStorageFileStream(_fileName, FileMode.Create, isolatedStorage))
@@ -51,10 +51,10 @@ namespace Gossun
             {
                 IsIsolatedStorageEnabled = true;
                 using (IsolatedStorageFile isolatedStorage =
-                        IsolatedStorageFile.GetUserStoreForApplication())
+                        IsolatedStorageFile.GetUserStoreForAssembly())
                 {
                     using (var isolatedStream =
-                            new IsolatedStorageFileStream(_fileName, FileMode.Open, isolatedStorage))
+                            new IsolatedStorageFileStream(_fileName, FileMode.OpenOrCreate, isolatedStorage))
                     {
                         using (var reader = new StreamReader(isolatedStream))
                         {
