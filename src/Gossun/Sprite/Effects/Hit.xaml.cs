@@ -26,6 +26,17 @@ namespace Gossun.Sprite.Effects
             this.SetValue(Canvas.TopProperty, ef.position.Y + drawPosY);
         }
 
+        //リソースのストーリーボード。このエフェクト自身をアニメーションさせる。
+        Storyboard Storyboard1
+        {
+            get
+            {
+                Storyboard storyboard = (Storyboard)Resources["Storyboard1"];
+                Storyboard.SetTarget(storyboard, this);
+                return storyboard;
+            }
+        }
+
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             Storyboard1.Begin();

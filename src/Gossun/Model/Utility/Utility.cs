@@ -1,0 +1,3 @@
+namespace Gossun.Model.Utility
+{
+}
