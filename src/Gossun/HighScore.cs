@@ -75,7 +75,7 @@ namespace Gossun
             catch
             {
                 IsIsolatedStorageEnabled = false;
-                _highestScore = DefaultValue;
+                _highestScore = dummy;
 
             }
 
