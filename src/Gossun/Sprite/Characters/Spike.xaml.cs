@@ -14,16 +14,16 @@ namespace Gossun.Sprite.Characters
     {
         double drawPosY;//画像の描画座標。画像サイズの半分。
         double drawPosX;//雑魚キャラと同じ
-        public Spike(Model.Characters.Spike Reimu)
+        public Spike(Model.Characters.Spike model)
         {
             //コンポーネントの初期化
             InitializeComponent();
 
-            Reimu.Moved += new System.EventHandler(_model_moved);
+            model.Moved += new System.EventHandler(_model_moved);
             drawPosY = -0.5 * this.Height;
             drawPosX = -0.5 * this.Width;
-            Reimu.usercontrol = this;
-            SetProperty(Reimu);
+            model.usercontrol = this;
+            SetProperty(model);
         }
 
         private void _model_moved(object sender, System.EventArgs e)
@@ -31,10 +31,10 @@ namespace Gossun.Sprite.Characters
             SetProperty((Gossun.Model.Characters.Spike)sender);
         }
 
-        private void SetProperty(Gossun.Model.Characters.Spike Reimu)
+        private void SetProperty(Gossun.Model.Characters.Spike model)
         {
-            this.SetValue(Canvas.LeftProperty, Reimu.position.X + drawPosX);
-            this.SetValue(Canvas.TopProperty, Reimu.position.Y + drawPosY);
+            this.SetValue(Canvas.LeftProperty, model.position.X + drawPosX);
+            this.SetValue(Canvas.TopProperty, model.position.Y + drawPosY);
         }
     }
 }

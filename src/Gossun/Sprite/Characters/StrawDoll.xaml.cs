@@ -14,15 +14,15 @@ namespace Gossun.Sprite.Characters
     {
         double drawPosY;
         double drawPosX;
-        public StrawDoll(Model.Characters.StrawDoll Reimu)
+        public StrawDoll(Model.Characters.StrawDoll model)
         {
             //コンポーネントの初期化
             InitializeComponent();
-            Reimu.Moved += new System.EventHandler(_model_moved);
+            model.Moved += new System.EventHandler(_model_moved);
             drawPosY = -0.5 * this.Height;
             drawPosX = -0.5 * this.Width;
-            Reimu.usercontrol = this;
-            SetProperty(Reimu);
+            model.usercontrol = this;
+            SetProperty(model);
         }
 
         private void _model_moved(object sender, System.EventArgs e)
@@ -30,10 +30,10 @@ namespace Gossun.Sprite.Characters
             SetProperty((Gossun.Model.Characters.StrawDoll)sender);
         }
 
-        private void SetProperty(Gossun.Model.Characters.StrawDoll Reimu)
+        private void SetProperty(Gossun.Model.Characters.StrawDoll model)
         {
-            this.SetValue(Canvas.LeftProperty, Reimu.position.X + drawPosX);
-            this.SetValue(Canvas.TopProperty, Reimu.position.Y + drawPosY);
+            this.SetValue(Canvas.LeftProperty, model.position.X + drawPosX);
+            this.SetValue(Canvas.TopProperty, model.position.Y + drawPosY);
         }
     }
 }
