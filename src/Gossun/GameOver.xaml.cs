@@ -19,7 +19,7 @@ namespace Gossun
             set
             {
                 score = value;
-                ScoreText.Text = ScoreText.Text = string.Format("{0}", score.ToString("N0", System.Globalization.CultureInfo.InvariantCulture));
+                ScoreText.Text = score.ToString("N0", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 
