@@ -4,7 +4,7 @@ namespace Gossun.Model.Background
 {
     public class Cloud : BaseObject 
     {
-        public void Update()
+        public override void Update()
         {
             position.X += velocity.X;
             if (position.X > GameScreen.Instance.Width + 200)
